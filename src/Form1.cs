@@ -84,6 +84,7 @@ namespace ReposiyoryCodeGenerator
         /// for that file. The token after it is the name, cut at the first ':'. For example,
         /// "public class Product: BaseEntity" yields "Product". A file with no such line adds
         /// nothing, so the list can be shorter than CsPaths.
+        /// A "class" that ends its line does not count as such a token.
         /// </summary>
         List<string> GetClassNames(List<string> CsPaths)
         {
@@ -107,14 +108,14 @@ namespace ReposiyoryCodeGenerator
                         string[] words = line.Split(' ');
                         for (int i = 0; i < words.Count(); i++)
                         {
-                            if (words[i] == "class")
+                            // A "class" that is the last token on the line, such as at the end
+                            // of a comment, is passed over and the search goes on below. A name
+                            // written on the next line is therefore not supported.
+                            if (words[i] == "class" && i + 1 < words.Length)
                             {
-                                // If "class" is the last token on the line, i + 1 is past the end
-                                // and this throws IndexOutOfRangeException, which stops the whole
-                                // selection. A name written on the next line is therefore not
-                                // supported.
                                 string[] Fword = words[i+1].Split(':');
                                 ClassNames.Add(Fword[0]);
+                                Console.WriteLine(Fword[0]+" classı bulundu");
                                 found = true;
                                 break;
                             }
@@ -125,10 +126,6 @@ namespace ReposiyoryCodeGenerator
                             break;
                     }
                 }
-                // This logs the last name in the whole list. When the current file yielded no
-                // name, it repeats the previous file's name.
-                if (ClassNames.Count > 0)
-                    Console.WriteLine(ClassNames[ClassNames.Count-1]+" classı bulundu");
             }
             return ClassNames;
         }
@@ -533,7 +530,7 @@ namespace ReposiyoryCodeGenerator
             RepositoryStrings.Add("        {");
             RepositoryStrings.Add("            using (var _context = new TContext())");
             RepositoryStrings.Add("            {");
-            RepositoryStrings.Add("                return _context.Set<TEntity>();");
+            RepositoryStrings.Add("                return _context.Set<TEntity>().ToList();");
             RepositoryStrings.Add("            }");
             RepositoryStrings.Add("        }");
             RepositoryStrings.Add("    }");

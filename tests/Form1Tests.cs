@@ -41,14 +41,17 @@ namespace ReposiyoryCodeGenerator.Tests
         {
             var paths = new List<string>
             {
-                Write("Product.cs", "// a classic model\npublic class Product: BaseEntity\n{\n}\n"),
+                Write("Product.cs", "// a classic model\n/// Product entity class\npublic class Product: BaseEntity\n{\n}\n"),
                 Write("Notes.cs", "// nothing declared here\n"),
                 Write("Category.cs", "namespace Shop.entities\n{\n\tpublic class Category\n\t{\n\t}\n}\n"),
             };
 
+            var console = new StringWriter();
+            Console.SetOut(console);
             var names = (List<string>)Call("GetClassNames", paths);
 
             Assert.Equal(new[] { "Product", "Category" }, names);
+            Assert.Equal("Product classı bulundu" + Environment.NewLine + "Category classı bulundu" + Environment.NewLine, console.ToString());
         }
 
         [Fact]
@@ -72,7 +75,9 @@ namespace ReposiyoryCodeGenerator.Tests
             Assert.Contains("        private ICategoryRepository _categoryrepository;", Lines("business", "Concrete", "CategoryManager.cs"));
             Assert.Contains("namespace Shop.business.Abstract", Lines("business", "IGenericService.cs"));
             Assert.Contains("namespace Shop.dataaccess.Abstract", Lines("dataaccess", "IRepository.cs"));
-            Assert.Contains("namespace Shop.dataaccess.Concrete.EfCore", Lines("dataaccess", "EfCoreGenericRepository.cs"));
+            var generic = Lines("dataaccess", "EfCoreGenericRepository.cs");
+            Assert.Contains("namespace Shop.dataaccess.Concrete.EfCore", generic);
+            Assert.Contains("                return _context.Set<TEntity>().ToList();", generic);
 
             var context = Lines("dataaccess", "ShopContext.cs");
             Assert.Contains("    public partial class ShopContext : DbContext", context);
