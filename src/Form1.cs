@@ -84,7 +84,6 @@ namespace ReposiyoryCodeGenerator
         /// for that file. The token after it is the name, cut at the first ':'. For example,
         /// "public class Product: BaseEntity" yields "Product". A file with no such line adds
         /// nothing, so the list can be shorter than CsPaths.
-        /// A "class" that ends its line does not count as such a token.
         /// </summary>
         List<string> GetClassNames(List<string> CsPaths)
         {
