@@ -99,12 +99,13 @@ namespace ReposiyoryCodeGenerator
                     if (line.Contains("class"))
                     {
                         bool found = false;
-                        // Splitting on a single space keeps tabs and other whitespace inside
-                        // tokens. A line indented with tabs, like "\tpublic class X", still
-                        // matches because "class" stands alone between spaces. The name token
+                        // Splitting on spaces, with the empty tokens of repeated or trailing
+                        // spaces dropped, keeps tabs and other whitespace inside tokens. A line
+                        // indented with tabs, like "\tpublic class X", still matches because
+                        // "class" stands alone between spaces. The name token
                         // keeps anything after it that is not separated by a space, such as "X{"
                         // or generic brackets like "Repo<T>".
-                        string[] words = line.Split(' ');
+                        string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                         for (int i = 0; i < words.Count(); i++)
                         {
                             // A "class" that is the last token on the line, such as at the end

@@ -43,7 +43,7 @@ namespace ReposiyoryCodeGenerator.Tests
             {
                 Write("Product.cs", "// a classic model\n/// Product entity class\npublic class Product: BaseEntity\n{\n}\n"),
                 Write("Notes.cs", "// nothing declared here\n"),
-                Write("Category.cs", "namespace Shop.entities\n{\n\tpublic class Category\n\t{\n\t}\n}\n"),
+                Write("Category.cs", "namespace Shop.entities\n{\n\t// the category model class \n\tpublic class Category\n\t{\n\t}\n}\n"),
             };
 
             var console = new StringWriter();
