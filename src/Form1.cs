@@ -138,13 +138,13 @@ namespace ReposiyoryCodeGenerator
         /// </summary>
         void CreateRepository(List<string> CsNames, string DbContextName, string ProjectName, string DPath)
         {
-            DirectoryInfo D1 = System.IO.Directory.CreateDirectory(DPath + "\\dataaccess");
-            DirectoryInfo D2 = System.IO.Directory.CreateDirectory(DPath + "\\dataaccess\\Abstract");
-            DirectoryInfo D3 = System.IO.Directory.CreateDirectory(DPath + "\\dataaccess\\Concrete");
-            DirectoryInfo D4 = System.IO.Directory.CreateDirectory(DPath + "\\dataaccess\\Concrete\\EfCore");
-            DirectoryInfo D5 = System.IO.Directory.CreateDirectory(DPath + "\\business");
-            DirectoryInfo D6 = System.IO.Directory.CreateDirectory(DPath + "\\business\\Abstract");
-            DirectoryInfo D7 = System.IO.Directory.CreateDirectory(DPath + "\\business\\Concrete");
+            System.IO.Directory.CreateDirectory(DPath + "\\dataaccess");
+            System.IO.Directory.CreateDirectory(DPath + "\\dataaccess\\Abstract");
+            System.IO.Directory.CreateDirectory(DPath + "\\dataaccess\\Concrete");
+            System.IO.Directory.CreateDirectory(DPath + "\\dataaccess\\Concrete\\EfCore");
+            System.IO.Directory.CreateDirectory(DPath + "\\business");
+            System.IO.Directory.CreateDirectory(DPath + "\\business\\Abstract");
+            System.IO.Directory.CreateDirectory(DPath + "\\business\\Concrete");
 
             // The folders must exist before any writer runs, because WriteAllLines does not create
             // missing directories. The writers themselves do not depend on each other, so their
