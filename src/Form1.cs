@@ -113,9 +113,9 @@ namespace ReposiyoryCodeGenerator
                             // written on the next line is therefore not supported.
                             if (words[i] == "class" && i + 1 < words.Length)
                             {
-                                string[] Fword = words[i+1].Split(':');
-                                ClassNames.Add(Fword[0]);
-                                Console.WriteLine(Fword[0]+" classı bulundu");
+                                string[] NameParts = words[i+1].Split(':');
+                                ClassNames.Add(NameParts[0]);
+                                Console.WriteLine(NameParts[0]+" classı bulundu");
                                 found = true;
                                 break;
                             }
